@@ -468,7 +468,7 @@ namespace NewMinesweeping
         }
         public void IsWin()
         {
-            if (meiBeiFangShu == mineShu)
+            if (meiBeiFangShu == mineShu && !isGameOver)
             {
                 isWinTrue=true;
                 GameOver();

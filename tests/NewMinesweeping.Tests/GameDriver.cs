@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Threading;
 using Microsoft.Phone.Shell;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input.Touch;
 using NewMinesweeping;
 using Xunit;
@@ -129,8 +132,194 @@ namespace NewMinesweeping.Tests
             Release(0, x, y);
         }
 
+        public int Columns
+        {
+            get { return Get<int>("leiGeLieShu"); }
+        }
+
+        public int Rows
+        {
+            get { return Get<int>("leiGeHanShu"); }
+        }
+
+        public bool Wraps
+        {
+            get { return Get<bool>("isNewGameType"); }
+        }
+
+        public bool Mine(int column, int row)
+        {
+            return Cell(column, row, "leiShu") == 9;
+        }
+
+        /// <summary>0 closed, 1 opened, 2 flagged.</summary>
+        public int Shown(int column, int row)
+        {
+            return Cell(column, row, "isBeiFang");
+        }
+
+        public IEnumerable<int[]> Cells()
+        {
+            for (int column = 0; column < Columns; column++)
+            {
+                for (int row = 0; row < Rows; row++)
+                {
+                    yield return new[] { column, row };
+                }
+            }
+        }
+
+        /// <summary>The cells around a cell, across the edges on a New board.</summary>
+        public IEnumerable<int[]> Around(int column, int row)
+        {
+            for (int c = column - 1; c <= column + 1; c++)
+            {
+                for (int r = row - 1; r <= row + 1; r++)
+                {
+                    int wc = (c + Columns) % Columns;
+                    int wr = (r + Rows) % Rows;
+                    bool inside = c >= 0 && c < Columns && r >= 0 && r < Rows;
+                    if ((c != column || r != row) && (inside || Wraps))
+                    {
+                        yield return new[] { wc, wr };
+                    }
+                }
+            }
+        }
+
+        public int MinesAround(int column, int row)
+        {
+            return Around(column, row).Count(n => Mine(n[0], n[1]));
+        }
+
+        /// <summary>What a tap on a closed safe cell opens: the cell, and for a zero its whole zero region and border.</summary>
+        public HashSet<int> Region(int column, int row)
+        {
+            HashSet<int> region = new HashSet<int>();
+            Stack<int[]> open = new Stack<int[]>();
+            open.Push(new[] { column, row });
+            while (open.Count > 0)
+            {
+                int[] cell = open.Pop();
+                if (region.Add(cell[0] * Rows + cell[1]) && MinesAround(cell[0], cell[1]) == 0)
+                {
+                    foreach (int[] n in Around(cell[0], cell[1]))
+                    {
+                        open.Push(n);
+                    }
+                }
+            }
+            return region;
+        }
+
+        public void TapMinimap(float x, float y)
+        {
+            Vector2 corner = Get<Vector2>("diTuDianWeiZuoShangDian");
+            Tap(corner.X + x, corner.Y + y);
+        }
+
+        /// <summary>Scrolls by the minimap so that the cell is in the view and gives its place on the screen.</summary>
+        public Vector2 Show(int column, int row)
+        {
+            int step = Get<int>("diTuDianWeiJianGe");
+            int left = Math.Max(0, Math.Min(column - 3, Columns - 8));
+            int top = Math.Max(0, Math.Min(row - 3, Rows - 8));
+            if (Get<Vector2>("mapZuoBiao") != new Vector2(left * step, top * step))
+            {
+                TapMinimap((left + 4) * step, (top + 4) * step);
+            }
+            return new Vector2(320 + (column - left) * 60 + 30, (row - top) * 60 + 30);
+        }
+
+        public void TapCell(int column, int row)
+        {
+            Vector2 place = Show(column, row);
+            Tap(place.X, place.Y);
+        }
+
+        /// <summary>Holds a finger on the mode panel and taps the cell with a second one.</summary>
+        public void Flag(int column, int row)
+        {
+            Vector2 place = Show(column, row);
+            Thread.Sleep(250);
+            Press(0, 100, 230);
+            Press(1, place.X, place.Y);
+            Release(1, place.X, place.Y);
+            Release(0, 100, 230);
+        }
+
+        public bool Playing
+        {
+            get { return Get<bool>("isInGame") && Get<bool>("isGameBegin"); }
+        }
+
+        /// <summary>
+        /// Opens every closed safe cell but those left out, as a quick player would: a zero cell a
+        /// frame, or all the numbers in one view in one frame.
+        /// </summary>
+        public void OpenSafeCells(ICollection<int> leftOut)
+        {
+            while (Playing)
+            {
+                List<int[]> closed = Cells().Where(c => Shown(c[0], c[1]) == 0 && !Mine(c[0], c[1]) && !leftOut.Contains(c[0] * Rows + c[1])).ToList();
+                int[] zero = closed.FirstOrDefault(c => MinesAround(c[0], c[1]) == 0);
+                if (closed.Count == 0)
+                {
+                    return;
+                }
+                if (zero != null)
+                {
+                    TapCell(zero[0], zero[1]);
+                    continue;
+                }
+                Show(closed[0][0], closed[0][1]);
+                Vector2 view = Get<Vector2>("mapZuoBiao") / Get<int>("diTuDianWeiJianGe");
+                foreach (int[] cell in closed.Where(c => c[0] >= view.X && c[0] < view.X + 8 && c[1] >= view.Y && c[1] < view.Y + 8))
+                {
+                    Vector2 place = new Vector2(320 + (cell[0] - view.X) * 60 + 30, (cell[1] - view.Y) * 60 + 30);
+                    TouchScreen.Touch(0, TouchLocationState.Pressed, place);
+                    TouchScreen.Touch(0, TouchLocationState.Released, place);
+                }
+                Frame();
+            }
+        }
+
+        /// <summary>
+        /// Taps the first cell of fresh boards until one is laid on which the search finds a cell.
+        /// </summary>
+        public int[] StartUntil(int column, int row, Func<int[], bool> wanted)
+        {
+            for (int board = 0; board < 50; board++)
+            {
+                TapCell(column, row);
+                int[] found = Cells().FirstOrDefault(wanted);
+                if (found != null)
+                {
+                    return found;
+                }
+                Again();
+            }
+            throw new Exception("no board for the case");
+        }
+
+        /// <summary>Starts a new board of the same type, as Again does.</summary>
+        public void Again()
+        {
+            typeof(Game1).GetMethod("LoadContent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Game, null);
+        }
+
+        /// <summary>Settings, a type's tile and OK, with the trial off.</summary>
+        public void Choose(int gameType)
+        {
+            Guide.IsTrialMode = false;
+            Tap(70, 40);
+            Tap((gameType - 1) / 3 * 200 + 100, (gameType - 1) % 3 * 120 + 180);
+            Tap(700, 300);
+        }
+
         public void Dispose()
         {
+            Guide.IsTrialMode = true;
             Game.Dispose();
         }
 
