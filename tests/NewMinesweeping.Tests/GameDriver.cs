@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.IO;
 using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Threading;
@@ -315,6 +316,23 @@ namespace NewMinesweeping.Tests
             Tap(70, 40);
             Tap((gameType - 1) / 3 * 200 + 100, (gameType - 1) % 3 * 120 + 180);
             Tap(700, 300);
+        }
+
+        /// <summary>What the game writes to standard output (its message boxes) while the action runs.</summary>
+        public static string Output(Action action)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
         }
 
         public void Dispose()
