@@ -189,6 +189,10 @@ namespace NewMinesweeping
             PhoneApplicationService.Current.State.Remove("mapZuoBiaox");
             mapZuoBiao.Y = float.Parse(PhoneApplicationService.Current.State["mapZuoBiaoy"].ToString());
             PhoneApplicationService.Current.State.Remove("mapZuoBiaoy");
+            guanShu = int.Parse(PhoneApplicationService.Current.State["guanShu"].ToString());
+            PhoneApplicationService.Current.State.Remove("guanShu");
+            zongFeng = int.Parse(PhoneApplicationService.Current.State["zongFeng"].ToString());
+            PhoneApplicationService.Current.State.Remove("zongFeng");
             for (int i = 0; i < leiGeLieShu; i++)
             {
                 for (int j = 0; j < leiGeHanShu; j++)

@@ -10,9 +10,10 @@ namespace NewMinesweeping
         /// </summary>
         static void Main(string[] args)
         {
-            new PhoneApplicationService();
+            PhoneApplicationService phone = new PhoneApplicationService();
             using (Game1 game = new Game1())
             {
+                phone.Run(game);
                 game.Components.Add(new TouchScreen(game));
                 game.Run();
             }

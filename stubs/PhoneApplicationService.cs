@@ -1,8 +1,12 @@
 // Stand-in for Microsoft.Phone.Shell.PhoneApplicationService of the Windows Phone SDK, which no
 // package serves for the desktop: the application's lifecycle events and the State dictionary
-// that outlives a deactivation. Also the namespace Microsoft.Phone.Controls, which a using names.
+// that outlives a deactivation. Run raises the events for the game, as the phone does: Launching
+// once the graphics device exists, Closing when the game exits, Deactivated when its window loses
+// the focus and Activated when it gets it back. Also the namespace Microsoft.Phone.Controls.
 using System;
 using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 
 namespace Microsoft.Phone.Shell
 {
@@ -22,6 +26,45 @@ namespace Microsoft.Phone.Shell
         public event EventHandler<ClosingEventArgs> Closing;
         public event EventHandler<ActivatedEventArgs> Activated;
         public event EventHandler<DeactivatedEventArgs> Deactivated;
+
+        /// <summary>
+        /// Raises the lifecycle events for the game that the application runs.
+        /// </summary>
+        public void Run(Game game)
+        {
+            bool deactivated = false;
+            IGraphicsDeviceService graphics = (IGraphicsDeviceService)game.Services.GetService(typeof(IGraphicsDeviceService));
+            graphics.DeviceCreated += delegate
+            {
+                if (Launching != null)
+                {
+                    Launching(this, new LaunchingEventArgs());
+                }
+            };
+            game.Exiting += delegate
+            {
+                if (Closing != null)
+                {
+                    Closing(this, new ClosingEventArgs());
+                }
+            };
+            game.Deactivated += delegate
+            {
+                deactivated = true;
+                if (Deactivated != null)
+                {
+                    Deactivated(this, new DeactivatedEventArgs());
+                }
+            };
+            game.Activated += delegate
+            {
+                if (deactivated && Activated != null)
+                {
+                    Activated(this, new ActivatedEventArgs());
+                }
+                deactivated = false;
+            };
+        }
     }
 
     public class LaunchingEventArgs : EventArgs

@@ -38,14 +38,36 @@ namespace NewMinesweeping.Tests
             thread.Start();
         }
 
-        public readonly Game1 Game;
+        public Game1 Game { get; private set; }
 
         public GameDriver()
         {
-            new PhoneApplicationService();
+            Launch();
+        }
+
+        /// <summary>Starts a PhoneApplicationService and a Game1 as Program does, and runs a frame.</summary>
+        public void Launch()
+        {
+            PhoneApplicationService phone = new PhoneApplicationService();
             Game = new Game1();
+            phone.Run(Game);
             Game.Components.Add(new TouchScreen(Game));
             Game.RunOneFrame();
+        }
+
+        /// <summary>Exits the game as its Exit button does.</summary>
+        public void Close()
+        {
+            Game.Exit();
+            Frame();
+            Game.Dispose();
+        }
+
+        /// <summary>The window loses the focus or gets it back.</summary>
+        public void Focus(bool active)
+        {
+            object platform = typeof(Microsoft.Xna.Framework.Game).GetField("Platform", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Game);
+            platform.GetType().GetProperty("IsActive").SetValue(platform, active);
         }
 
         /// <summary>Runs a test body on the games' thread.</summary>
@@ -301,6 +323,12 @@ namespace NewMinesweeping.Tests
                 Again();
             }
             throw new Exception("no board for the case");
+        }
+
+        /// <summary>Every cell's state and count, to compare boards.</summary>
+        public int[] Board()
+        {
+            return Cells().Select(c => Shown(c[0], c[1]) * 10 + Cell(c[0], c[1], "leiShu")).ToArray();
         }
 
         /// <summary>Starts a new board of the same type, as Again does.</summary>

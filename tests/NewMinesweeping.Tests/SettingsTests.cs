@@ -142,7 +142,7 @@ namespace NewMinesweeping.Tests
                 game.TapCell(4, 4);
                 int[] mine = game.Cells().First(c => game.Mine(c[0], c[1]));
                 game.Flag(mine[0], mine[1]);
-                int[] board = Board(game);
+                int[] board = game.Board();
                 game.Tap(70, 120);
                 float time = game.Get<float>("gameTimeShu2");
 
@@ -157,7 +157,7 @@ namespace NewMinesweeping.Tests
                 Assert.Equal(7, game.Get<int>("gameType"));
                 Assert.Equal(1, game.Get<int>("guanShu"));
                 Assert.Equal(7, game.Get<int>("mineShowShu"));
-                Assert.Equal(board, Board(game));
+                Assert.Equal(board, game.Board());
                 Assert.True(game.Playing);
                 Assert.InRange(game.Get<float>("gameTimeShu"), time, time + 0.5f);
             });
@@ -184,11 +184,6 @@ namespace NewMinesweeping.Tests
         private static IsolatedStorageFile Store()
         {
             return IsolatedStorageFile.GetUserStoreForApplication();
-        }
-
-        private static int[] Board(GameDriver game)
-        {
-            return game.Cells().Select(c => game.Cell(c[0], c[1], "isBeiFang") * 10 + game.Cell(c[0], c[1], "leiShu")).ToArray();
         }
     }
 }
