@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using Xunit;
 
 namespace NewMinesweeping.Tests
@@ -52,8 +51,7 @@ namespace NewMinesweeping.Tests
                 game.Frame();
                 Assert.False(game.Get<bool>("isInGame"));
                 Assert.Equal(0, game.Get<int>("zongFeng"));
-                Thread.Sleep(600);
-                game.Frame();
+                game.WaitForTheGameOverScreen();
                 game.Tap(250, 390);
 
                 game.Choose(8);

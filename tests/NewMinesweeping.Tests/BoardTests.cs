@@ -50,8 +50,7 @@ namespace NewMinesweeping.Tests
                 Assert.All(game.Cells().Where(c => game.Mine(c[0], c[1])), c => Assert.Equal(1, game.Shown(c[0], c[1])));
                 Assert.False(game.Get<bool>("isInGame"));
                 Assert.False(game.Get<bool>("isGameOver"));
-                Thread.Sleep(600);
-                game.Frame();
+                game.WaitForTheGameOverScreen();
                 Assert.True(game.Get<bool>("isGameOver"));
                 Assert.False(game.Get<bool>("isWinTrue"));
                 Assert.Equal(1, game.Get<int>("chuJiPlayed"));
@@ -68,8 +67,7 @@ namespace NewMinesweeping.Tests
                 game.TapCell(4, 4);
                 mine = game.Cells().First(c => game.Mine(c[0], c[1]));
                 game.TapCell(mine[0], mine[1]);
-                Thread.Sleep(600);
-                game.Frame();
+                game.WaitForTheGameOverScreen();
                 game.Tap(550, 390);
                 Assert.True(exited);
             });

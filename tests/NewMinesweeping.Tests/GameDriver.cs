@@ -325,6 +325,13 @@ namespace NewMinesweeping.Tests
             throw new Exception("no board for the case");
         }
 
+        /// <summary>A lost game shows its screen half a second later.</summary>
+        public void WaitForTheGameOverScreen()
+        {
+            Thread.Sleep(600);
+            Frame();
+        }
+
         /// <summary>Every cell's state and count, to compare boards.</summary>
         public int[] Board()
         {
