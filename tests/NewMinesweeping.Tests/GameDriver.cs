@@ -129,12 +129,9 @@ namespace NewMinesweeping.Tests
             return Convert.ToInt32(cell.GetType().GetProperty(property).GetValue(cell));
         }
 
-        public void Frame(int count = 1)
+        public void Frame()
         {
-            for (int i = 0; i < count; i++)
-            {
-                Game.RunOneFrame();
-            }
+            Game.RunOneFrame();
         }
 
         public void Press(int finger, float x, float y)
@@ -251,7 +248,14 @@ namespace NewMinesweeping.Tests
             {
                 TapMinimap((left + 4) * step, (top + 4) * step);
             }
-            return new Vector2(320 + (column - left) * 60 + 30, (row - top) * 60 + 30);
+            return Place(column, row);
+        }
+
+        /// <summary>The cell's place on the screen in the current view.</summary>
+        public Vector2 Place(int column, int row)
+        {
+            Vector2 view = Get<Vector2>("mapZuoBiao") / Get<int>("diTuDianWeiJianGe");
+            return new Vector2(320 + (column - view.X) * 60 + 30, (row - view.Y) * 60 + 30);
         }
 
         public void TapCell(int column, int row)
@@ -285,11 +289,11 @@ namespace NewMinesweeping.Tests
             while (Playing)
             {
                 List<int[]> closed = Cells().Where(c => Shown(c[0], c[1]) == 0 && !Mine(c[0], c[1]) && !leftOut.Contains(c[0] * Rows + c[1])).ToList();
-                int[] zero = closed.FirstOrDefault(c => MinesAround(c[0], c[1]) == 0);
                 if (closed.Count == 0)
                 {
                     return;
                 }
+                int[] zero = closed.FirstOrDefault(c => MinesAround(c[0], c[1]) == 0);
                 if (zero != null)
                 {
                     TapCell(zero[0], zero[1]);
@@ -299,7 +303,7 @@ namespace NewMinesweeping.Tests
                 Vector2 view = Get<Vector2>("mapZuoBiao") / Get<int>("diTuDianWeiJianGe");
                 foreach (int[] cell in closed.Where(c => c[0] >= view.X && c[0] < view.X + 8 && c[1] >= view.Y && c[1] < view.Y + 8))
                 {
-                    Vector2 place = new Vector2(320 + (cell[0] - view.X) * 60 + 30, (cell[1] - view.Y) * 60 + 30);
+                    Vector2 place = Place(cell[0], cell[1]);
                     TouchScreen.Touch(0, TouchLocationState.Pressed, place);
                     TouchScreen.Touch(0, TouchLocationState.Released, place);
                 }
