@@ -485,6 +485,7 @@ namespace NewMinesweeping
             isSetting = true;
             isInGame = false;
             gameTimeShu2 = gameTimeShu;
+            isWinTrue = false;
         }
         public void LoadImage()
         {

@@ -37,6 +37,13 @@ namespace NewMinesweeping.Tests
                 Assert.Equal(9, game.Get<int>("modl1High"));
                 Assert.Equal(DateTime.Now.Date, game.Get<DateTime>("modl1Time").Date);
                 Assert.True(game.Get<bool>("isBest"));
+
+                game.WaitForTheGameOverScreen();
+                game.Tap(250, 390);
+                game.TapCell(4, 4);
+                game.OpenSafeCells(new int[0]);
+                game.Choose(8);
+                Assert.Equal(0, game.Get<int>("guanShu"));
             });
         }
 

@@ -109,6 +109,13 @@ namespace NewMinesweeping.Tests
                 Assert.False(game.Get<bool>("isHelp"));
                 Assert.True(game.Playing);
                 Assert.InRange(game.Get<float>("gameTimeShu"), stopped, stopped + 0.5f);
+
+                game.Choose(8);
+                game.TapCell(4, 4);
+                game.Set("newGameTime", DateTime.Now.AddSeconds(-500));
+                game.Tap(70, 120);
+                Assert.True(game.Get<bool>("isGameBegin"));
+                Assert.InRange(game.Get<float>("gameTimeShu"), 500f, 501f);
             });
         }
 
@@ -160,6 +167,14 @@ namespace NewMinesweeping.Tests
                 Assert.Equal(board, game.Board());
                 Assert.True(game.Playing);
                 Assert.InRange(game.Get<float>("gameTimeShu"), time, time + 0.5f);
+
+                game.OpenSafeCells(new int[0]);
+                game.Tap(70, 120);
+                game.Tap(500, 420);
+                game.Frame();
+                int[] other = game.Cells().First(c => game.Mine(c[0], c[1]) && game.Shown(c[0], c[1]) == 0);
+                game.TapCell(other[0], other[1]);
+                Assert.False(game.Get<bool>("isInGame"));
             });
         }
 

@@ -522,7 +522,7 @@ namespace NewMinesweeping
                     }
                 }
 
-                if (isGameBegin)
+                if (isGameBegin && isInGame)
                 {
                     if (gameTimeShu <= 999)
                     {

@@ -201,6 +201,7 @@ namespace NewMinesweeping
                         zongFeng = int.Parse(loadFile.ReadLine());
 
                         isInGame = true;
+                        isWinTrue = false;
                         isHelp = false;
                         isRecordShow = false;
 
