@@ -28,7 +28,6 @@ namespace NewMinesweeping
         /// </summary>
         private bool LoadFromStateObject()
         {
-            bool bo = false;
             chuJiFast = float.Parse(PhoneApplicationService.Current.State["chuJiFast"].ToString());
             PhoneApplicationService.Current.State.Remove("chuJiFast");
             chuJiTime = DateTime.Parse(PhoneApplicationService.Current.State["chuJiTime"].ToString());
@@ -206,7 +205,7 @@ namespace NewMinesweeping
                     PhoneApplicationService.Current.State.Remove(new StringBuilder().AppendFormat("leiGes[{0},{1}].leiShu", i, j).ToString());
                 }
             }
-            return bo;
+            return false;
         }
         /// <summary>
         /// 保存活动游戏状态

@@ -23,82 +23,82 @@ namespace NewMinesweeping
         /// <summary>
         /// 对状态对象字典 State 保存所需的页面特定值
         /// </summary>
-        /// <param name="abc">要保存状态的游戏</param>
-        static void SaveToStateObject(Game1 abc)
+        /// <param name="currentGame">要保存状态的游戏</param>
+        static void SaveToStateObject(Game1 currentGame)
         { 
             // 存储临时游戏状态
 
             //方式一
-            PhoneApplicationService.Current.State.Add("chuJiFast", abc.chuJiFast);
-            PhoneApplicationService.Current.State.Add("chuJiTime", abc.chuJiTime);
-            PhoneApplicationService.Current.State.Add("chuJiPlayed", abc.chuJiPlayed);
-            PhoneApplicationService.Current.State.Add("chuJiWon", abc.chuJiWon);
-            PhoneApplicationService.Current.State.Add("zhongJiFast", abc.zhongJiFast);
-            PhoneApplicationService.Current.State.Add("zhongJiTime", abc.zhongJiTime);
-            PhoneApplicationService.Current.State.Add("zhongJiPlayed", abc.zhongJiPlayed);
-            PhoneApplicationService.Current.State.Add("zhongJiwon", abc.zhongJiwon);
-            PhoneApplicationService.Current.State.Add("gaoJiFast", abc.gaoJiFast);
-            PhoneApplicationService.Current.State.Add("gaoJiTime", abc.gaoJiTime);
-            PhoneApplicationService.Current.State.Add("gaoJiPlayed", abc.gaoJiPlayed);
-            PhoneApplicationService.Current.State.Add("gaoJiWon", abc.gaoJiWon);
-            PhoneApplicationService.Current.State.Add("easyFast", abc.easyFast);
-            PhoneApplicationService.Current.State.Add("easyTime", abc.easyTime);
-            PhoneApplicationService.Current.State.Add("easyPlayed", abc.easyPlayed);
-            PhoneApplicationService.Current.State.Add("easyWon", abc.easyWon);
-            PhoneApplicationService.Current.State.Add("normalFast", abc.normalFast);
-            PhoneApplicationService.Current.State.Add("normalTime", abc.normalTime);
-            PhoneApplicationService.Current.State.Add("normalPlayed", abc.normalPlayed);
-            PhoneApplicationService.Current.State.Add("normalWon", abc.normalWon);
-            PhoneApplicationService.Current.State.Add("difficultFast", abc.difficultFast);
-            PhoneApplicationService.Current.State.Add("difficultTime", abc.difficultTime);
-            PhoneApplicationService.Current.State.Add("difficultPlayed", abc.difficultPlayed);
-            PhoneApplicationService.Current.State.Add("difficultWon", abc.difficultWon);
-            PhoneApplicationService.Current.State.Add("modl1High", abc.modl1High);
-            PhoneApplicationService.Current.State.Add("modl1Time", abc.modl1Time);
-            PhoneApplicationService.Current.State.Add("modl2High", abc.modl2High);
-            PhoneApplicationService.Current.State.Add("modl2Time", abc.modl2Time);
-            PhoneApplicationService.Current.State.Add("modl3High", abc.modl3High);
-            PhoneApplicationService.Current.State.Add("modl3Time", abc.modl3Time);
+            PhoneApplicationService.Current.State.Add("chuJiFast", currentGame.chuJiFast);
+            PhoneApplicationService.Current.State.Add("chuJiTime", currentGame.chuJiTime);
+            PhoneApplicationService.Current.State.Add("chuJiPlayed", currentGame.chuJiPlayed);
+            PhoneApplicationService.Current.State.Add("chuJiWon", currentGame.chuJiWon);
+            PhoneApplicationService.Current.State.Add("zhongJiFast", currentGame.zhongJiFast);
+            PhoneApplicationService.Current.State.Add("zhongJiTime", currentGame.zhongJiTime);
+            PhoneApplicationService.Current.State.Add("zhongJiPlayed", currentGame.zhongJiPlayed);
+            PhoneApplicationService.Current.State.Add("zhongJiwon", currentGame.zhongJiwon);
+            PhoneApplicationService.Current.State.Add("gaoJiFast", currentGame.gaoJiFast);
+            PhoneApplicationService.Current.State.Add("gaoJiTime", currentGame.gaoJiTime);
+            PhoneApplicationService.Current.State.Add("gaoJiPlayed", currentGame.gaoJiPlayed);
+            PhoneApplicationService.Current.State.Add("gaoJiWon", currentGame.gaoJiWon);
+            PhoneApplicationService.Current.State.Add("easyFast", currentGame.easyFast);
+            PhoneApplicationService.Current.State.Add("easyTime", currentGame.easyTime);
+            PhoneApplicationService.Current.State.Add("easyPlayed", currentGame.easyPlayed);
+            PhoneApplicationService.Current.State.Add("easyWon", currentGame.easyWon);
+            PhoneApplicationService.Current.State.Add("normalFast", currentGame.normalFast);
+            PhoneApplicationService.Current.State.Add("normalTime", currentGame.normalTime);
+            PhoneApplicationService.Current.State.Add("normalPlayed", currentGame.normalPlayed);
+            PhoneApplicationService.Current.State.Add("normalWon", currentGame.normalWon);
+            PhoneApplicationService.Current.State.Add("difficultFast", currentGame.difficultFast);
+            PhoneApplicationService.Current.State.Add("difficultTime", currentGame.difficultTime);
+            PhoneApplicationService.Current.State.Add("difficultPlayed", currentGame.difficultPlayed);
+            PhoneApplicationService.Current.State.Add("difficultWon", currentGame.difficultWon);
+            PhoneApplicationService.Current.State.Add("modl1High", currentGame.modl1High);
+            PhoneApplicationService.Current.State.Add("modl1Time", currentGame.modl1Time);
+            PhoneApplicationService.Current.State.Add("modl2High", currentGame.modl2High);
+            PhoneApplicationService.Current.State.Add("modl2Time", currentGame.modl2Time);
+            PhoneApplicationService.Current.State.Add("modl3High", currentGame.modl3High);
+            PhoneApplicationService.Current.State.Add("modl3Time", currentGame.modl3Time);
 
-             PhoneApplicationService.Current.State.Add("gameType", abc.gameType);
-             PhoneApplicationService.Current.State.Add("gameViewType", abc.gameViewType);
-            PhoneApplicationService.Current.State.Add("isBest", abc.isBest);
-            PhoneApplicationService.Current.State.Add("zsGameType", abc.zsGameType);
-            PhoneApplicationService.Current.State.Add("zsGameViewType", abc.zsGameViewType);
+             PhoneApplicationService.Current.State.Add("gameType", currentGame.gameType);
+             PhoneApplicationService.Current.State.Add("gameViewType", currentGame.gameViewType);
+            PhoneApplicationService.Current.State.Add("isBest", currentGame.isBest);
+            PhoneApplicationService.Current.State.Add("zsGameType", currentGame.zsGameType);
+            PhoneApplicationService.Current.State.Add("zsGameViewType", currentGame.zsGameViewType);
 
-             PhoneApplicationService.Current.State.Add("meiBeiFangShu", abc.meiBeiFangShu);
+             PhoneApplicationService.Current.State.Add("meiBeiFangShu", currentGame.meiBeiFangShu);
 
              //以下为关于游戏时间的储存
-            if (abc.isInGame)
-                abc.gameTimeShu2 =  abc.gameTimeShu;
-             PhoneApplicationService.Current.State.Add("gameTimeShu2",   abc.gameTimeShu2);
-              PhoneApplicationService.Current.State.Add("gameTimeShu" , abc.gameTimeShu);
-             PhoneApplicationService.Current.State.Add("mineShowShu" ,   abc.mineShowShu);
+            if (currentGame.isInGame)
+                currentGame.gameTimeShu2 =  currentGame.gameTimeShu;
+             PhoneApplicationService.Current.State.Add("gameTimeShu2",   currentGame.gameTimeShu2);
+              PhoneApplicationService.Current.State.Add("gameTimeShu" , currentGame.gameTimeShu);
+             PhoneApplicationService.Current.State.Add("mineShowShu" ,   currentGame.mineShowShu);
 
             // 储存必要的游戏状态变量
-             PhoneApplicationService.Current.State.Add("isInGame",   abc.isInGame);
-             PhoneApplicationService.Current.State.Add("isGameBegin",   abc.isGameBegin);
-             PhoneApplicationService.Current.State.Add("isGameOver" ,   abc.isGameOver);
-             PhoneApplicationService.Current.State.Add("isClear" ,   abc.isClear);
-             PhoneApplicationService.Current.State.Add("isSettingTrue",   abc.isSettingTrue);
-             PhoneApplicationService.Current.State.Add("isHelp" ,   abc.isHelp);
-             PhoneApplicationService.Current.State.Add("isRecordShow" , abc.isRecordShow);
-             PhoneApplicationService.Current.State.Add("isSetting",   abc.isSetting);
+             PhoneApplicationService.Current.State.Add("isInGame",   currentGame.isInGame);
+             PhoneApplicationService.Current.State.Add("isGameBegin",   currentGame.isGameBegin);
+             PhoneApplicationService.Current.State.Add("isGameOver" ,   currentGame.isGameOver);
+             PhoneApplicationService.Current.State.Add("isClear" ,   currentGame.isClear);
+             PhoneApplicationService.Current.State.Add("isSettingTrue",   currentGame.isSettingTrue);
+             PhoneApplicationService.Current.State.Add("isHelp" ,   currentGame.isHelp);
+             PhoneApplicationService.Current.State.Add("isRecordShow" , currentGame.isRecordShow);
+             PhoneApplicationService.Current.State.Add("isSetting",   currentGame.isSetting);
 
-            PhoneApplicationService.Current.State.Add("mapZuoBiaox",   abc.mapZuoBiao.X);
-            PhoneApplicationService.Current.State.Add("mapZuoBiaoy",   abc.mapZuoBiao.Y);
-            PhoneApplicationService.Current.State.Add("guanShu" ,abc.guanShu);
+            PhoneApplicationService.Current.State.Add("mapZuoBiaox",   currentGame.mapZuoBiao.X);
+            PhoneApplicationService.Current.State.Add("mapZuoBiaoy",   currentGame.mapZuoBiao.Y);
+            PhoneApplicationService.Current.State.Add("guanShu" ,currentGame.guanShu);
 
-             PhoneApplicationService.Current.State.Add("zongFeng",   abc.zongFeng);
+             PhoneApplicationService.Current.State.Add("zongFeng",   currentGame.zongFeng);
 
             //储存地雷区数组
 
-            for (int i = 0; i < abc.leiGeLieShu;i++ )
-                for (int j = 0; j < abc.leiGeHanShu;j++ )
+            for (int i = 0; i < currentGame.leiGeLieShu;i++ )
+                for (int j = 0; j < currentGame.leiGeHanShu;j++ )
                 {
-                    PhoneApplicationService.Current.State.Add(new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiFang",i,j).ToString(), abc.leiGes[i,j].isBeiFang);
-                    PhoneApplicationService.Current.State.Add(new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiXunHuan",i,j).ToString(), abc.leiGes[i,j].isBeiXunHuan);
-                    PhoneApplicationService.Current.State.Add(new StringBuilder().AppendFormat("leiGes[{0},{1}].leiShu",i,j).ToString(), abc.leiGes[i,j].leiShu);
+                    PhoneApplicationService.Current.State.Add(new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiFang",i,j).ToString(), currentGame.leiGes[i,j].isBeiFang);
+                    PhoneApplicationService.Current.State.Add(new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiXunHuan",i,j).ToString(), currentGame.leiGes[i,j].isBeiXunHuan);
+                    PhoneApplicationService.Current.State.Add(new StringBuilder().AppendFormat("leiGes[{0},{1}].leiShu",i,j).ToString(), currentGame.leiGes[i,j].leiShu);
                 }
         }
 

@@ -283,8 +283,8 @@ namespace NewMinesweeping
                     switch (sample.GestureType)
                     {
                         case GestureType.Tap:
-                            int jjj = 0;
-                            int kkk = 0;
+                            int leiX = 0;
+                            int leiY = 0;
                             if (isClear && sample.Position.X > 320 && sample.Position.X < 320 + 480 * 1.0f && sample.Position.Y > 0 && sample.Position.Y < 480)
                             {
                                 if (!isNewGameType)
@@ -319,41 +319,41 @@ namespace NewMinesweeping
                                 }
                                 else
                                 {
-                                    jjj = (int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe);
-                                    kkk = (int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe);
-                                    if (jjj >= leiGeLieShu)
+                                    leiX = (int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe);
+                                    leiY = (int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe);
+                                    if (leiX >= leiGeLieShu)
                                     {
-                                        jjj = jjj - leiGeLieShu;
+                                        leiX = leiX - leiGeLieShu;
                                     }
-                                    if (kkk >= leiGeHanShu)
+                                    if (leiY >= leiGeHanShu)
                                     {
-                                        kkk = kkk - leiGeHanShu;
+                                        leiY = leiY - leiGeHanShu;
                                     }
-                                    if (isClear && leiGes[jjj, kkk].isBeiFang != 2)
+                                    if (isClear && leiGes[leiX, leiY].isBeiFang != 2)
                                     {
                                         if (!isGameBegin)
                                         {
-                                            BuLei(jjj, kkk);
+                                            BuLei(leiX, leiY);
                                             FenHao();
                                             isGameBegin = true;
                                             isWinTrue = false;
                                             newGameTime = DateTime.Now;
                                         }
-                                        if (leiGes[jjj, kkk].isBeiFang == 0)
+                                        if (leiGes[leiX, leiY].isBeiFang == 0)
                                         {
-                                            leiGes[jjj, kkk].isBeiFang = 1;
+                                            leiGes[leiX, leiY].isBeiFang = 1;
                                             meiBeiFangShu = meiBeiFangShu - 1;
-                                            if (leiGes[jjj, kkk].leiShu == 0)
+                                            if (leiGes[leiX, leiY].leiShu == 0)
                                             {
-                                                IsMineShuZero(jjj, kkk);
+                                                IsMineShuZero(leiX, leiY);
                                             }
-                                            if (leiGes[jjj, kkk].leiShu == 9)
+                                            if (leiGes[leiX, leiY].leiShu == 9)
                                             { GameOver(); return; }
                                             IsWin();
                                         }
-                                        else if (leiGes[jjj, kkk].isBeiFang == 1)
+                                        else if (leiGes[leiX, leiY].isBeiFang == 1)
                                         {
-                                            KuaiShuFanPai(jjj, kkk);
+                                            KuaiShuFanPai(leiX, leiY);
                                         }
                                     }
 
@@ -419,33 +419,33 @@ namespace NewMinesweeping
                             }
                             break;
                         case GestureType.DoubleTap:
-                            int zreta = 0;
-                            int zretb = 0;
+                            int flagLeiX = 0;
+                            int flagLeiY = 0;
                             if (sample.Position.X > 320 && sample.Position.X < 320 + 480 * 1.0f &&
                                     sample.Position.Y > 0 && sample.Position.Y < 480 && isGameBegin)
                             {
 
                                 if (isNewGameType)
                                 {
-                                    zreta = (int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe);
-                                    zretb = (int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe);
-                                    if (zreta >= leiGeLieShu)
+                                    flagLeiX = (int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe);
+                                    flagLeiY = (int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe);
+                                    if (flagLeiX >= leiGeLieShu)
                                     {
-                                        zreta = zreta - leiGeLieShu;
+                                        flagLeiX = flagLeiX - leiGeLieShu;
                                     }
-                                    if (zretb >= leiGeHanShu)
+                                    if (flagLeiY >= leiGeHanShu)
                                     {
-                                        zretb = zretb - leiGeHanShu;
+                                        flagLeiY = flagLeiY - leiGeHanShu;
                                     }
                                     isClear = false;
-                                    if (leiGes[zreta, zretb].isBeiFang == 0)
+                                    if (leiGes[flagLeiX, flagLeiY].isBeiFang == 0)
                                     {
-                                        leiGes[zreta, zretb].isBeiFang = 2;
+                                        leiGes[flagLeiX, flagLeiY].isBeiFang = 2;
                                         mineShowShu = mineShowShu - 1;
                                     }
-                                    else if (leiGes[zreta, zretb].isBeiFang == 2)
+                                    else if (leiGes[flagLeiX, flagLeiY].isBeiFang == 2)
                                     {
-                                        leiGes[zreta, zretb].isBeiFang = 0;
+                                        leiGes[flagLeiX, flagLeiY].isBeiFang = 0;
                                         mineShowShu = mineShowShu + 1;
                                     }
                                 }

@@ -38,40 +38,40 @@ namespace NewMinesweeping
                     if (isNewGameType)
                     {
                         int cellIndex = ranMine.Next(leiGeHanShu * leiGeLieShu);
-                        int y = cellIndex % leiGeLieShu;
-                        int x = cellIndex / leiGeLieShu;
-                        if (!((y == (valueX + 1) % leiGeLieShu && x == valueY) ||
-                            (y == (valueX + 1) % leiGeLieShu && x == (valueY + 1) % leiGeHanShu) ||
-                            (y == (valueX + 1) % leiGeLieShu && x == (valueY - 1 + leiGeHanShu) % leiGeHanShu) ||
-                            (y == valueX && x == valueY) ||
-                            (y == valueX && x == (valueY + 1) % leiGeHanShu) ||
-                            (y == valueX && x == (valueY - 1 + leiGeHanShu) % leiGeHanShu) ||
-                            (y == (valueX - 1 + leiGeLieShu) % leiGeLieShu && x == valueY) ||
-                            (y == (valueX - 1 + leiGeLieShu) % leiGeLieShu && x == (valueY + 1) % leiGeHanShu) ||
-                            (y == (valueX - 1 + leiGeLieShu) % leiGeLieShu && x == (valueY - 1 + leiGeHanShu) % leiGeHanShu)))
-                            if (leiGes[y, x].leiShu != 9)
+                        int x = cellIndex % leiGeLieShu;
+                        int y = cellIndex / leiGeLieShu;
+                        if (!((x == (valueX + 1) % leiGeLieShu && y == valueY) ||
+                            (x == (valueX + 1) % leiGeLieShu && y == (valueY + 1) % leiGeHanShu) ||
+                            (x == (valueX + 1) % leiGeLieShu && y == (valueY - 1 + leiGeHanShu) % leiGeHanShu) ||
+                            (x == valueX && y == valueY) ||
+                            (x == valueX && y == (valueY + 1) % leiGeHanShu) ||
+                            (x == valueX && y == (valueY - 1 + leiGeHanShu) % leiGeHanShu) ||
+                            (x == (valueX - 1 + leiGeLieShu) % leiGeLieShu && y == valueY) ||
+                            (x == (valueX - 1 + leiGeLieShu) % leiGeLieShu && y == (valueY + 1) % leiGeHanShu) ||
+                            (x == (valueX - 1 + leiGeLieShu) % leiGeLieShu && y == (valueY - 1 + leiGeHanShu) % leiGeHanShu)))
+                            if (leiGes[x, y].leiShu != 9)
                             {
-                                leiGes[y, x].leiShu = 9;
+                                leiGes[x, y].leiShu = 9;
                                 i++;
                             }
                     }
                     else
                     {
                         int cellIndex = ranMine.Next(leiGeHanShu * leiGeLieShu);
-                        int y = cellIndex % leiGeLieShu;
-                        int x = cellIndex / leiGeLieShu;
-                        if (!(y == valueX + 1 && x == valueY ||
-                            y == valueX + 1 && x == valueY + 1 ||
-                            y == valueX + 1 && x == valueY - 1 ||
-                            y == valueX && x == valueY ||
-                            y == valueX && x == valueY + 1 ||
-                            y == valueX && x == valueY - 1 ||
-                            y == valueX - 1 && x == valueY ||
-                            y == valueX - 1 && x == valueY + 1 ||
-                            y == valueX - 1 && x == valueY - 1))
-                            if (leiGes[y, x].leiShu != 9)
+                        int x = cellIndex % leiGeLieShu;
+                        int y = cellIndex / leiGeLieShu;
+                        if (!(x == valueX + 1 && y == valueY ||
+                            x == valueX + 1 && y == valueY + 1 ||
+                            x == valueX + 1 && y == valueY - 1 ||
+                            x == valueX && y == valueY ||
+                            x == valueX && y == valueY + 1 ||
+                            x == valueX && y == valueY - 1 ||
+                            x == valueX - 1 && y == valueY ||
+                            x == valueX - 1 && y == valueY + 1 ||
+                            x == valueX - 1 && y == valueY - 1))
+                            if (leiGes[x, y].leiShu != 9)
                             {
-                                leiGes[y, x].leiShu = 9;
+                                leiGes[x, y].leiShu = 9;
                                 i++;
                             }
                     }
