@@ -407,7 +407,7 @@ namespace NewMinesweeping
                                     spriteBatch.Draw(
                                         geZi1,
                                         new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                        new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                        new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                         Microsoft.Xna.Framework.Color.White);
                                 }
                                 else
@@ -429,70 +429,70 @@ namespace NewMinesweeping
                                             spriteBatch.Draw(
                             mine0,
                             new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                            new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                             Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 1:
                                             spriteBatch.Draw(
                                 mine1,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 2:
                                             spriteBatch.Draw(
                                 mine2,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 3:
                                             spriteBatch.Draw(
                                 mine3,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 4:
                                             spriteBatch.Draw(
                                 mine4,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 5:
                                             spriteBatch.Draw(
                                 mine5,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 6:
                                             spriteBatch.Draw(
                                 mine6,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 7:
                                             spriteBatch.Draw(
                                 mine7,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 8:
                                             spriteBatch.Draw(
                                 mine8,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                         case 9:
                                             spriteBatch.Draw(
                                 mine,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                             break;
                                     }
@@ -581,7 +581,7 @@ namespace NewMinesweeping
                                     spriteBatch.Draw(
                                     youLeiTu,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 10)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 10),
                                     Microsoft.Xna.Framework.Color.White);
                                 }
                                 else
@@ -641,14 +641,14 @@ namespace NewMinesweeping
                             new Microsoft.Xna.Framework.Vector2(
                                 (int)mapZuoBiao.X + (int)diTuDianWeiZuoShangDian.X,
                                 (int)mapZuoBiao.Y + (int)diTuDianWeiZuoShangDian.Y),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle(0, 0, (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), 8 * diTuDianWeiJianGe)),
+                            new Microsoft.Xna.Framework.Rectangle(0, 0, (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), 8 * diTuDianWeiJianGe),
                             Microsoft.Xna.Framework.Color.White);
                         spriteBatch.Draw(
                             coverTu,
                             new Microsoft.Xna.Framework.Vector2(
                                 (int)diTuDianWeiZuoShangDian.X,
                                 (int)mapZuoBiao.Y + (int)diTuDianWeiZuoShangDian.Y),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), 8 * diTuDianWeiJianGe)),
+                            new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), 8 * diTuDianWeiJianGe),
                             Microsoft.Xna.Framework.Color.White);
                     }
                     else if (mapZuoBiao.X <= (leiGeLieShu - 8) * diTuDianWeiJianGe && mapZuoBiao.Y > (leiGeHanShu - 8) * diTuDianWeiJianGe)
@@ -658,14 +658,14 @@ namespace NewMinesweeping
                             new Microsoft.Xna.Framework.Vector2(
                                 (int)mapZuoBiao.X + (int)diTuDianWeiZuoShangDian.X,
                                 (int)mapZuoBiao.Y + (int)diTuDianWeiZuoShangDian.Y),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe, (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y))),
+                            new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe, (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y)),
                             Microsoft.Xna.Framework.Color.White);
                         spriteBatch.Draw(
                             coverTu,
                             new Microsoft.Xna.Framework.Vector2(
                                 (int)mapZuoBiao.X + (int)diTuDianWeiZuoShangDian.X,
                                 (int)diTuDianWeiZuoShangDian.Y),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe, 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y))),
+                            new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe, 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y)),
                             Microsoft.Xna.Framework.Color.White);
                     }
                     else
@@ -675,28 +675,28 @@ namespace NewMinesweeping
                             new Microsoft.Xna.Framework.Vector2(
                                 (int)mapZuoBiao.X + (int)diTuDianWeiZuoShangDian.X,
                                 (int)mapZuoBiao.Y + (int)diTuDianWeiZuoShangDian.Y),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle(0, 0, (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y))),
+                            new Microsoft.Xna.Framework.Rectangle(0, 0, (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y)),
                             Microsoft.Xna.Framework.Color.White);
                         spriteBatch.Draw(
                             coverTu,
                             new Microsoft.Xna.Framework.Vector2(
                                 (int)diTuDianWeiZuoShangDian.X,
                                 (int)diTuDianWeiZuoShangDian.Y),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y))),
+                            new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y)),
                             Microsoft.Xna.Framework.Color.White);
                         spriteBatch.Draw(
                             coverTu,
                             new Microsoft.Xna.Framework.Vector2(
                                 (int)mapZuoBiao.X + (int)diTuDianWeiZuoShangDian.X,
                                 (int)diTuDianWeiZuoShangDian.Y),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle(0, 0, (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y))),
+                            new Microsoft.Xna.Framework.Rectangle(0, 0, (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y)),
                             Microsoft.Xna.Framework.Color.White);
                         spriteBatch.Draw(
                             coverTu,
                             new Microsoft.Xna.Framework.Vector2(
                                 (int)diTuDianWeiZuoShangDian.X,
                                 (int)mapZuoBiao.Y + (int)diTuDianWeiZuoShangDian.Y),
-                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y))),
+                            new Microsoft.Xna.Framework.Rectangle(0, 0, 8 * diTuDianWeiJianGe - (int)(diTuDingWeiYouXiaDian.X - diTuDianWeiZuoShangDian.X - mapZuoBiao.X), (int)(diTuDingWeiYouXiaDian.Y - diTuDianWeiZuoShangDian.Y - mapZuoBiao.Y)),
                             Microsoft.Xna.Framework.Color.White);
                     }
                 }
@@ -715,7 +715,7 @@ namespace NewMinesweeping
                                         spriteBatch.Draw(
                                             geZi1,
                                             new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                            new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                            new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                             Microsoft.Xna.Framework.Color.White);
                                     }
                                     else
@@ -737,70 +737,70 @@ namespace NewMinesweeping
                                                 spriteBatch.Draw(
                                 mine0,
                                 new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                 Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 1:
                                                 spriteBatch.Draw(
                                     mine1,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 2:
                                                 spriteBatch.Draw(
                                     mine2,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 3:
                                                 spriteBatch.Draw(
                                     mine3,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 4:
                                                 spriteBatch.Draw(
                                     mine4,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 5:
                                                 spriteBatch.Draw(
                                     mine5,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 6:
                                                 spriteBatch.Draw(
                                     mine6,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 7:
                                                 spriteBatch.Draw(
                                     mine7,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 8:
                                                 spriteBatch.Draw(
                                     mine8,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                             case 9:
                                                 spriteBatch.Draw(
                                     mine,
                                     new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                    new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6)),
+                                    new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 6),
                                     Microsoft.Xna.Framework.Color.White);
                                                 break;
                                         }
@@ -889,7 +889,7 @@ namespace NewMinesweeping
                                         spriteBatch.Draw(
                                         youLeiTu,
                                         new Microsoft.Xna.Framework.Vector2(323, 5 + (j - mapZuoBiao.Y / diTuDianWeiJianGe) * 60),
-                                        new Microsoft.Xna.Framework.Rectangle?(new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 10)),
+                                        new Microsoft.Xna.Framework.Rectangle((int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 0, 60 - 6 - (int)((mapZuoBiao.X / diTuDianWeiJianGe - i) * 60), 60 - 10),
                                         Microsoft.Xna.Framework.Color.White);
                                     }
                                     else

@@ -10,9 +10,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 
-using IO = System.IO;
-using NewMinesweeping;
-
 namespace NewMinesweeping
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
@@ -45,8 +42,8 @@ namespace NewMinesweeping
                         {
                             int leiX1 = 0;
                             int leiY1 = 0;
-                            leiX1 = (int)((touches[0].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe);
-                            leiY1 = (int)((touches[0].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe);
+                            leiX1 = (int)((touches[0].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe);
+                            leiY1 = (int)(touches[0].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe);
 
                             if (leiX1 >= leiGeLieShu)
                             {
@@ -59,8 +56,8 @@ namespace NewMinesweeping
 
                             int leiX2 = 0;
                             int leiY2 = 0;
-                            leiX2 = (int)((touches[1].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe);
-                            leiY2 = (int)((touches[1].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe);
+                            leiX2 = (int)((touches[1].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe);
+                            leiY2 = (int)(touches[1].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe);
 
                             if (leiX2 >= leiGeLieShu)
                             {
@@ -71,7 +68,7 @@ namespace NewMinesweeping
                                 leiY2 = leiY2 - leiGeHanShu;
                             }
 
-                            if (touches[0].Position.X > 320 && touches[0].Position.X < 320 + 480 * 1.0f &&
+                            if (touches[0].Position.X > 320 && touches[0].Position.X < 320 + 480 &&
                                 touches[0].Position.Y > 0 && touches[0].Position.Y < 480)
                             {
                                 if (leiGes[leiX1, leiY1].isBeiFang != 1)
@@ -91,7 +88,7 @@ namespace NewMinesweeping
                                 }
 
                             }
-                            else if (touches[1].Position.X > 320 && touches[1].Position.X < 320 + 480 * 1.0f &&
+                            else if (touches[1].Position.X > 320 && touches[1].Position.X < 320 + 480 &&
                                 touches[1].Position.Y > 0 && touches[1].Position.Y < 480)
                             {
                                 if (leiGes[leiX2, leiY2].isBeiFang != 1)
@@ -115,8 +112,8 @@ namespace NewMinesweeping
                             {
                                 int leiX3 = 0;
                                 int leiY3 = 0;
-                                leiX3 = (int)((touches[2].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe);
-                                leiY3 = (int)((touches[2].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe);
+                                leiX3 = (int)((touches[2].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe);
+                                leiY3 = (int)(touches[2].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe);
 
                                 if (leiX3 >= leiGeLieShu)
                                 {
@@ -127,7 +124,7 @@ namespace NewMinesweeping
                                     leiY3 = leiY3 - leiGeHanShu;
                                 }
 
-                                if (touches[2].Position.X > 320 && touches[2].Position.X < 320 + 480 * 1.0f &&
+                                if (touches[2].Position.X > 320 && touches[2].Position.X < 320 + 480 &&
                                     touches[2].Position.Y > 0 && touches[2].Position.Y < 480)
                                 {
                                     if (leiGes[leiX3, leiY3].isBeiFang != 1)
@@ -151,8 +148,8 @@ namespace NewMinesweeping
                                 {
                                     int leiX4 = 0;
                                     int leiY4 = 0;
-                                    leiX4 = (int)((touches[3].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe);
-                                    leiY4 = (int)((touches[3].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe);
+                                    leiX4 = (int)((touches[3].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe);
+                                    leiY4 = (int)(touches[3].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe);
 
                                     if (leiX4 >= leiGeLieShu)
                                     {
@@ -163,7 +160,7 @@ namespace NewMinesweeping
                                         leiY4 = leiY4 - leiGeHanShu;
                                     }
 
-                                    if (touches[3].Position.X > 320 && touches[3].Position.X < 320 + 480 * 1.0f &&
+                                    if (touches[3].Position.X > 320 && touches[3].Position.X < 320 + 480 &&
                                         touches[3].Position.Y > 0 && touches[3].Position.Y < 480)
                                     {
                                         if (leiGes[leiX4, leiY4].isBeiFang != 1)
@@ -188,38 +185,38 @@ namespace NewMinesweeping
                         }
                         else
                         {
-                            if (touches[0].Position.X > 320 && touches[0].Position.X < 320 + 480 * 1.0f &&
+                            if (touches[0].Position.X > 320 && touches[0].Position.X < 320 + 480 &&
                                 touches[0].Position.Y > 0 && touches[0].Position.Y < 480)
                             {
-                                if (leiGes[((int)((touches[0].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[0].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang != 1)
+                                if (leiGes[(int)((touches[0].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[0].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang != 1)
                                 {
-                                    if (leiGes[((int)((touches[0].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[0].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 0)
+                                    if (leiGes[(int)((touches[0].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[0].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 0)
                                     {
-                                        leiGes[((int)((touches[0].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[0].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 2;
+                                        leiGes[(int)((touches[0].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[0].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 2;
                                         mineShowShu = mineShowShu - 1;
                                     }
-                                    else if (leiGes[((int)((touches[0].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[0].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 2)
+                                    else if (leiGes[(int)((touches[0].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[0].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 2)
                                     {
-                                        leiGes[((int)((touches[0].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[0].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 0;
+                                        leiGes[(int)((touches[0].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[0].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 0;
                                         mineShowShu = mineShowShu + 1;
                                     }
                                     isSwitch = false;
                                     switchTime = DateTime.Now;
                                 }
                             }
-                            else if (touches[1].Position.X > 320 && touches[1].Position.X < 320 + 480 * 1.0f &&
+                            else if (touches[1].Position.X > 320 && touches[1].Position.X < 320 + 480 &&
                                 touches[1].Position.Y > 0 && touches[1].Position.Y < 480)
                             {
-                                if (leiGes[((int)((touches[1].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[1].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang != 1)
+                                if (leiGes[(int)((touches[1].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[1].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang != 1)
                                 {
-                                    if (leiGes[((int)((touches[1].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[1].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 0)
+                                    if (leiGes[(int)((touches[1].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[1].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 0)
                                     {
-                                        leiGes[((int)((touches[1].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[1].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 2;
+                                        leiGes[(int)((touches[1].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[1].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 2;
                                         mineShowShu = mineShowShu - 1;
                                     }
-                                    else if (leiGes[((int)((touches[1].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[1].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 2)
+                                    else if (leiGes[(int)((touches[1].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[1].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 2)
                                     {
-                                        leiGes[((int)((touches[1].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[1].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 0;
+                                        leiGes[(int)((touches[1].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[1].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 0;
                                         mineShowShu = mineShowShu + 1;
                                     }
                                     isSwitch = false;
@@ -229,19 +226,19 @@ namespace NewMinesweeping
                             }
                             else if (touches.Count > 2)
                             {
-                                if (touches[2].Position.X > 320 && touches[2].Position.X < 320 + 480 * 1.0f &&
+                                if (touches[2].Position.X > 320 && touches[2].Position.X < 320 + 480 &&
                                     touches[2].Position.Y > 0 && touches[2].Position.Y < 480)
                                 {
-                                    if (leiGes[((int)((touches[2].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[2].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang != 1)
+                                    if (leiGes[(int)((touches[2].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[2].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang != 1)
                                     {
-                                        if (leiGes[((int)((touches[2].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[2].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 0)
+                                        if (leiGes[(int)((touches[2].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[2].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 0)
                                         {
-                                            leiGes[((int)((touches[2].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[2].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 2;
+                                            leiGes[(int)((touches[2].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[2].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 2;
                                             mineShowShu = mineShowShu - 1;
                                         }
-                                        else if (leiGes[((int)((touches[2].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[2].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 2)
+                                        else if (leiGes[(int)((touches[2].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[2].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 2)
                                         {
-                                            leiGes[((int)((touches[2].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[2].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 0;
+                                            leiGes[(int)((touches[2].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[2].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 0;
                                             mineShowShu = mineShowShu + 1;
                                         }
                                         isSwitch = false;
@@ -251,19 +248,19 @@ namespace NewMinesweeping
                                 }
                                 else if (touches.Count > 3)
                                 {
-                                    if (touches[3].Position.X > 320 && touches[3].Position.X < 320 + 480 * 1.0f &&
+                                    if (touches[3].Position.X > 320 && touches[3].Position.X < 320 + 480 &&
                                         touches[3].Position.Y > 0 && touches[3].Position.Y < 480)
                                     {
-                                        if (leiGes[((int)((touches[3].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[3].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang != 1)
+                                        if (leiGes[(int)((touches[3].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[3].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang != 1)
                                         {
-                                            if (leiGes[((int)((touches[3].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[3].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 0)
+                                            if (leiGes[(int)((touches[3].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[3].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 0)
                                             {
-                                                leiGes[((int)((touches[3].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[3].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 2;
+                                                leiGes[(int)((touches[3].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[3].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 2;
                                                 mineShowShu = mineShowShu - 1;
                                             }
-                                            else if (leiGes[((int)((touches[3].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[3].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 2)
+                                            else if (leiGes[(int)((touches[3].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[3].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 2)
                                             {
-                                                leiGes[((int)((touches[3].Position.X - 320 / 1.0f) / (60f) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((touches[3].Position.Y) / (60f) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 0;
+                                                leiGes[(int)((touches[3].Position.X - 320) / 60f + mapZuoBiao.X / diTuDianWeiJianGe), (int)(touches[3].Position.Y / 60f + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 0;
                                                 mineShowShu = mineShowShu + 1;
                                             }
                                             isSwitch = false;
@@ -285,42 +282,42 @@ namespace NewMinesweeping
                         case GestureType.Tap:
                             int leiX = 0;
                             int leiY = 0;
-                            if (isClear && sample.Position.X > 320 && sample.Position.X < 320 + 480 * 1.0f && sample.Position.Y > 0 && sample.Position.Y < 480)
+                            if (isClear && sample.Position.X > 320 && sample.Position.X < 320 + 480 && sample.Position.Y > 0 && sample.Position.Y < 480)
                             {
                                 if (!isNewGameType)
                                 {
-                                    if (isClear && leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang != 2)
+                                    if (isClear && leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang != 2)
                                     {
                                         if (!isGameBegin)
                                         {
-                                            BuLei(((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe)));
+                                            BuLei((int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe));
                                             FenHao();
                                             isGameBegin = true;
                                             isWinTrue = false;
                                             newGameTime = DateTime.Now;
                                         }
-                                        if (leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 0)
+                                        if (leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 0)
                                         {
-                                            leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 1;
+                                            leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 1;
                                             meiBeiFangShu = meiBeiFangShu - 1;
-                                            if (leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].leiShu == 0)
+                                            if (leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].leiShu == 0)
                                             {
-                                                IsMineShuZero(((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe)));
+                                                IsMineShuZero((int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe));
                                             }
-                                            if (leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].leiShu == 9)
+                                            if (leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].leiShu == 9)
                                             { GameOver(); return; }
                                             IsWin();
                                         }
-                                        else if (leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 1)
+                                        else if (leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 1)
                                         {
-                                            KuaiShuFanPai(((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe)));
+                                            KuaiShuFanPai((int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe));
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    leiX = (int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe);
-                                    leiY = (int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe);
+                                    leiX = (int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe);
+                                    leiY = (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe);
                                     if (leiX >= leiGeLieShu)
                                     {
                                         leiX = leiX - leiGeLieShu;
@@ -421,14 +418,14 @@ namespace NewMinesweeping
                         case GestureType.DoubleTap:
                             int flagLeiX = 0;
                             int flagLeiY = 0;
-                            if (sample.Position.X > 320 && sample.Position.X < 320 + 480 * 1.0f &&
+                            if (sample.Position.X > 320 && sample.Position.X < 320 + 480 &&
                                     sample.Position.Y > 0 && sample.Position.Y < 480 && isGameBegin)
                             {
 
                                 if (isNewGameType)
                                 {
-                                    flagLeiX = (int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe);
-                                    flagLeiY = (int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe);
+                                    flagLeiX = (int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe);
+                                    flagLeiY = (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe);
                                     if (flagLeiX >= leiGeLieShu)
                                     {
                                         flagLeiX = flagLeiX - leiGeLieShu;
@@ -452,15 +449,15 @@ namespace NewMinesweeping
                                 else
                                 {
                                     isClear = false;
-                                    if (leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 0)
+                                    if (leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 0)
                                     {
-                                        leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 2;
+                                        leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 2;
                                         mineShowShu = mineShowShu - 1;
 
                                     }
-                                    else if (leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang == 2)
+                                    else if (leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang == 2)
                                     {
-                                        leiGes[((int)((sample.Position.X - 320 / 1.0f) / (60) + mapZuoBiao.X / diTuDianWeiJianGe)), ((int)((sample.Position.Y) / (60) + mapZuoBiao.Y / diTuDianWeiJianGe))].isBeiFang = 0;
+                                        leiGes[(int)((sample.Position.X - 320) / 60 + mapZuoBiao.X / diTuDianWeiJianGe), (int)(sample.Position.Y / 60 + mapZuoBiao.Y / diTuDianWeiJianGe)].isBeiFang = 0;
                                         mineShowShu = mineShowShu + 1;
 
                                     }
@@ -470,7 +467,7 @@ namespace NewMinesweeping
                         case GestureType.Flick:
                             if (isNewGameType)
                             {
-                                if (sample.Position.X > 320 && sample.Position.X < 320 + 480 * 1.0f &&
+                                if (sample.Position.X > 320 && sample.Position.X < 320 + 480 &&
                                     sample.Position.Y > 0 && sample.Position.Y < 480)
                                 {
                                     mapZuoBiao.X = mapZuoBiao.X - sample.Delta.X / 60 * diTuDianWeiJianGe;
@@ -495,7 +492,7 @@ namespace NewMinesweeping
                             }
                             else
                             {
-                                if (sample.Position.X > 320 && sample.Position.X < 320 + 480 * 1.0f &&
+                                if (sample.Position.X > 320 && sample.Position.X < 320 + 480 &&
                                 sample.Position.Y > 0 && sample.Position.Y < 480)
                                 {
                                     mapZuoBiao.X = mapZuoBiao.X - sample.Delta.X / 60 * diTuDianWeiJianGe;
@@ -526,7 +523,7 @@ namespace NewMinesweeping
                 {
                     if (gameTimeShu <= 999)
                     {
-                        gameTimeShu = gameTimeShu2 + (DateTime.Now.Ticks - newGameTime.Ticks) / 10000000f;
+                        gameTimeShu = gameTimeShu2 + (DateTime.Now.Ticks - newGameTime.Ticks) / (float)TimeSpan.TicksPerSecond;
                         if (gameTimeShu > 300 && gameType == 7)
                         {
                             GameOver();
@@ -587,7 +584,7 @@ namespace NewMinesweeping
                     switch (sample.GestureType)
                     {
                         case GestureType.Tap:
-                            if (sample.Position.X > 600 && sample.Position.X < 600 + 200 * 1.0f &&
+                            if (sample.Position.X > 600 && sample.Position.X < 600 + 200 &&
                                 sample.Position.Y > 360 && sample.Position.Y < 360 + 120)
                             {
                                 isHelp = false;
@@ -595,7 +592,7 @@ namespace NewMinesweeping
                                 isInGame = true;
                                 newGameTime = DateTime.Now;
                             }
-                            else if (sample.Position.X > 400 && sample.Position.X < 400 + 200 * 1.0f &&
+                            else if (sample.Position.X > 400 && sample.Position.X < 400 + 200 &&
                                 sample.Position.Y > 360 && sample.Position.Y < 360 + 120)
                             {
                                 if (!Guide.IsTrialMode)
@@ -603,7 +600,7 @@ namespace NewMinesweeping
                                     Load();
                                 }
                             }
-                            else if (sample.Position.X > 200 && sample.Position.X < 200 + 200 * 1.0f &&
+                            else if (sample.Position.X > 200 && sample.Position.X < 200 + 200 &&
                                 sample.Position.Y > 360 && sample.Position.Y < 360 + 120)
                             {
                                 if (!Guide.IsTrialMode)
@@ -611,7 +608,7 @@ namespace NewMinesweeping
                                     Save();
                                 }
                             }
-                            else if (sample.Position.X > 0 && sample.Position.X < 0 + 200 * 1.0f &&
+                            else if (sample.Position.X > 0 && sample.Position.X < 0 + 200 &&
                                 sample.Position.Y > 360 && sample.Position.Y < 360 + 120)
                             {
                                 if (!isRecordShow)
@@ -644,14 +641,14 @@ namespace NewMinesweeping
                     switch (sample.GestureType)
                     {
                         case GestureType.Tap:
-                            if (sample.Position.X > 600 && sample.Position.X < 600 + 200 * 1.0f &&
+                            if (sample.Position.X > 600 && sample.Position.X < 600 + 200 &&
                                 sample.Position.Y > 360 && sample.Position.Y < 360 + 120)
                             {
                                 isSetting = false;
                                 isInGame = true;
                                 newGameTime = DateTime.Now;
                             }
-                            else if (sample.Position.X > 600 && sample.Position.X < 600 + 200 * 1.0f &&
+                            else if (sample.Position.X > 600 && sample.Position.X < 600 + 200 &&
                                 sample.Position.Y > 240 && sample.Position.Y < 240 + 120)
                             {
                                 if (!Guide.IsTrialMode)
@@ -704,7 +701,7 @@ namespace NewMinesweeping
                                 }
 
                             }
-                            else if (sample.Position.X > 0 && sample.Position.X < 0 + 200 * 1.0f &&
+                            else if (sample.Position.X > 0 && sample.Position.X < 0 + 200 &&
                                 sample.Position.Y > 120 && sample.Position.Y < 120 + 120)
                             {
                                 if (gameType != 1)
@@ -714,7 +711,7 @@ namespace NewMinesweeping
 
                                 zsGameType = 1;
                             }
-                            else if (sample.Position.X > 0 && sample.Position.X < 0 + 200 * 1.0f &&
+                            else if (sample.Position.X > 0 && sample.Position.X < 0 + 200 &&
                                 sample.Position.Y > 240 && sample.Position.Y < 240 + 120)
                             {
                                 if (gameType != 2)
@@ -725,7 +722,7 @@ namespace NewMinesweeping
                                 zsGameType = 2;
 
                             }
-                            else if (sample.Position.X > 0 && sample.Position.X < 0 + 200 * 1.0f &&
+                            else if (sample.Position.X > 0 && sample.Position.X < 0 + 200 &&
                                 sample.Position.Y > 360 && sample.Position.Y < 360 + 120)
                             {
                                 if (gameType != 3)
@@ -736,7 +733,7 @@ namespace NewMinesweeping
                                 zsGameType = 3;
 
                             }
-                            else if (sample.Position.X > 200 && sample.Position.X < 200 + 200 * 1.0f &&
+                            else if (sample.Position.X > 200 && sample.Position.X < 200 + 200 &&
                                 sample.Position.Y > 120 && sample.Position.Y < 120 + 120)
                             {
                                 if (gameType != 4)
@@ -746,7 +743,7 @@ namespace NewMinesweeping
 
                                 zsGameType = 4;
                             }
-                            else if (sample.Position.X > 200 && sample.Position.X < 200 + 200 * 1.0f &&
+                            else if (sample.Position.X > 200 && sample.Position.X < 200 + 200 &&
                                 sample.Position.Y > 240 && sample.Position.Y < 240 + 120)
                             {
                                 if (gameType != 5)
@@ -756,7 +753,7 @@ namespace NewMinesweeping
 
                                 zsGameType = 5;
                             }
-                            else if (sample.Position.X > 200 && sample.Position.X < 200 + 200 * 1.0f &&
+                            else if (sample.Position.X > 200 && sample.Position.X < 200 + 200 &&
                                 sample.Position.Y > 360 && sample.Position.Y < 360 + 120)
                             {
                                 if (gameType != 6)
@@ -766,7 +763,7 @@ namespace NewMinesweeping
 
                                 zsGameType = 6;
                             }
-                            else if (sample.Position.X > 400 && sample.Position.X < 400 + 200 * 1.0f &&
+                            else if (sample.Position.X > 400 && sample.Position.X < 400 + 200 &&
                                 sample.Position.Y > 120 && sample.Position.Y < 120 + 120)
                             {
                                 if (gameType != 7)
@@ -776,7 +773,7 @@ namespace NewMinesweeping
 
                                 zsGameType = 7;
                             }
-                            else if (sample.Position.X > 400 && sample.Position.X < 400 + 200 * 1.0f &&
+                            else if (sample.Position.X > 400 && sample.Position.X < 400 + 200 &&
                                 sample.Position.Y > 240 && sample.Position.Y < 240 + 120)
                             {
                                 if (gameType != 8)
@@ -786,7 +783,7 @@ namespace NewMinesweeping
 
                                 zsGameType = 8;
                             }
-                            else if (sample.Position.X > 400 && sample.Position.X < 400 + 200 * 1.0f &&
+                            else if (sample.Position.X > 400 && sample.Position.X < 400 + 200 &&
                                 sample.Position.Y > 360 && sample.Position.Y < 360 + 120)
                             {
                                 if (gameType != 9)
@@ -797,7 +794,7 @@ namespace NewMinesweeping
                                 zsGameType = 9;
                             }
 
-                            if (sample.Position.X > 600 && sample.Position.X < 600 + 200 * 1.0f &&
+                            if (sample.Position.X > 600 && sample.Position.X < 600 + 200 &&
                                 sample.Position.Y > 0 && sample.Position.Y < 0 + 120)
                             {
                                 if (gameViewType != 1)
@@ -806,7 +803,7 @@ namespace NewMinesweeping
                                 }
                                 zsGameViewType = 1;
                             }
-                            else if (sample.Position.X > 600 && sample.Position.X < 600 + 200 * 1.0f &&
+                            else if (sample.Position.X > 600 && sample.Position.X < 600 + 200 &&
                                 sample.Position.Y > 120 && sample.Position.Y < 120 + 120)
                             {
                                 if (gameViewType != 2)
@@ -822,14 +819,14 @@ namespace NewMinesweeping
             }
             else if (!isInGame)
             {
-                gameTimeShu2 = (DateTime.Now.Ticks - newGameTime.Ticks) / 10000000f;
+                gameTimeShu2 = (DateTime.Now.Ticks - newGameTime.Ticks) / (float)TimeSpan.TicksPerSecond;
                 if (gameTimeShu2 >= 0.5)
                 {
                     isGameOver = true;
                 }
             }
 
-            if (((DateTime.Now.Ticks - switchTime.Ticks) / 10000000f) > 0.2 && isSwitch == false)
+            if (((DateTime.Now.Ticks - switchTime.Ticks) / (float)TimeSpan.TicksPerSecond) > 0.2 && isSwitch == false)
             {
                 isSwitch = true;
             }
