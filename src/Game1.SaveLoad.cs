@@ -28,7 +28,6 @@ namespace NewMinesweeping
         { 
             // 存储临时游戏状态
 
-            //方式一
             PhoneApplicationService.Current.State.Add("chuJiFast", currentGame.chuJiFast);
             PhoneApplicationService.Current.State.Add("chuJiTime", currentGame.chuJiTime);
             PhoneApplicationService.Current.State.Add("chuJiPlayed", currentGame.chuJiPlayed);
