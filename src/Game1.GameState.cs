@@ -75,7 +75,8 @@ namespace NewMinesweeping
             difficultPlayed = int.Parse(PhoneApplicationService.Current.State["difficultPlayed"].ToString());
             PhoneApplicationService.Current.State.Remove("difficultPlayed");
             difficultWon = int.Parse(PhoneApplicationService.Current.State["difficultWon"].ToString());
-            PhoneApplicationService.Current.State.Remove("difficultWon"); modl1High = int.Parse(PhoneApplicationService.Current.State["modl1High"].ToString());
+            PhoneApplicationService.Current.State.Remove("difficultWon");
+            modl1High = int.Parse(PhoneApplicationService.Current.State["modl1High"].ToString());
             PhoneApplicationService.Current.State.Remove("modl1High");
             modl1Time = DateTime.Parse(PhoneApplicationService.Current.State["modl1Time"].ToString());
             PhoneApplicationService.Current.State.Remove("modl1Time");
@@ -198,10 +199,10 @@ namespace NewMinesweeping
                 {
                     leiGes[i, j] = new LeiGe();
                     leiGes[i, j].isBeiFang = int.Parse(PhoneApplicationService.Current.State[new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiFang", i, j).ToString()].ToString());
-                    PhoneApplicationService.Current.State.Remove((new StringBuilder()).AppendFormat("leiGes[{0},{1}].isBeiFang", i, j).ToString());
-                    leiGes[i, j].isBeiXunHuan = bool.Parse((PhoneApplicationService.Current.State[new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiXunHuan", i, j).ToString()].ToString()));
+                    PhoneApplicationService.Current.State.Remove(new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiFang", i, j).ToString());
+                    leiGes[i, j].isBeiXunHuan = bool.Parse(PhoneApplicationService.Current.State[new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiXunHuan", i, j).ToString()].ToString());
                     PhoneApplicationService.Current.State.Remove(new StringBuilder().AppendFormat("leiGes[{0},{1}].isBeiXunHuan", i, j).ToString());
-                    leiGes[i, j].leiShu = int.Parse((PhoneApplicationService.Current.State[new StringBuilder().AppendFormat("leiGes[{0},{1}].leiShu", i, j).ToString()]).ToString());
+                    leiGes[i, j].leiShu = int.Parse(PhoneApplicationService.Current.State[new StringBuilder().AppendFormat("leiGes[{0},{1}].leiShu", i, j).ToString()].ToString());
                     PhoneApplicationService.Current.State.Remove(new StringBuilder().AppendFormat("leiGes[{0},{1}].leiShu", i, j).ToString());
                 }
             }
